@@ -859,7 +859,7 @@ namespace CalmeVik.GBMMS.Windows.Find
         {
             // Export availability follows the grid on the visible tab, so switching tabs never
             // leaves export enabled for an empty grid.
-            if (tbcFind.SelectedTab.Name == "tbpMdc")//药品
+            if (tbcFind.SelectedTab == tbpMdc)//药品
             {
                 if (dgvMdc.RowCount > 0)
                 {

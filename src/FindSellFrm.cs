@@ -1121,7 +1121,7 @@ namespace CalmeVik.GBMMS.Windows.Find
         /// </summary>
         private void tbcFind_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (this.tbcFind.SelectedTab.Name == this.tbpMdc.Name)
+            if (this.tbcFind.SelectedTab == this.tbpMdc)
             {
                 if (this.dgvMdc.RowCount > 0)
                 {

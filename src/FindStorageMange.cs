@@ -1066,7 +1066,7 @@ namespace CalmeVik.GBMMS.Windows.Find
         /// </summary>
         private void tbcFind_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (tbcFind.SelectedTab.Name == "tbpMdc")
+            if (tbcFind.SelectedTab == tbpMdc)
             {
                 if (dgvMdc.RowCount > 0)
                 {
