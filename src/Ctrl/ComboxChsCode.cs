@@ -57,7 +57,6 @@ namespace CalmeVik.GBMMS.Ctrl
                 .Where(bind => bind.Code.StartsWith(text, StringComparison.OrdinalIgnoreCase)
                     || bind.Name.StartsWith(text, StringComparison.OrdinalIgnoreCase))
                 .ToArray());
-            Text = text;
             picking = false;
             SelectTagCode();
         }
