@@ -26,6 +26,7 @@ namespace CalmeVik.GBMMS.Windows.Find.Tests
             DialogResult answer = DialogResult.Cancel;
             List<int> progress = new List<int>();
             string[] shown = null;
+            Func<SaveFileDialog, IWin32Window, DialogResult> showSaveDialog = DataGridExtend.ShowSaveDialog;
             DataGridExtend.ShowSaveDialog = (dialog, owner) =>
             {
                 proposed = dialog.FileName;
@@ -48,7 +49,7 @@ namespace CalmeVik.GBMMS.Windows.Find.Tests
             }
             finally
             {
-                DataGridExtend.ShowSaveDialog = (dialog, owner) => dialog.ShowDialog(owner);
+                DataGridExtend.ShowSaveDialog = showSaveDialog;
             }
             Assert.Equal("当前药品库存" + DateTime.Now.ToString("yyMMdd") + ".xlsx", proposed);
             Assert.Equal(new[] { 0, 33, 66, 100 }, progress);
