@@ -722,11 +722,12 @@ namespace CalmeVik.GBMMS.Windows.Find
             try
             {
                 //入库日期
-                if (dtpStart.Value > dtpEnd.Value)
+                if (chkInStorageDate.Checked && dtpStart.Value > dtpEnd.Value)
                 {
                     error.SetError(dtpStart, "起始日期大于终止日期！");
                     return;
                 }
+                error.SetError(dtpStart, "");
                 // The tab is recognised by its Name string, so renaming tbpMdc in the designer
                 // would send every search to the Chinese branch.
                 if (tbcFind.SelectedTab.Name == "tbpMdc")//药品

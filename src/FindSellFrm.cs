@@ -979,13 +979,13 @@ namespace CalmeVik.GBMMS.Windows.Find
         {
             try
             {
-                // Compares full values, time of day included. This check runs whether or not the
-                // date box is ticked.
-                if (dtpStart.Value > dtpEnd.Value)
+                // Compares full values, time of day included, when the date box is ticked.
+                if (this.chkSellDate.Checked && dtpStart.Value > dtpEnd.Value)
                 {
                     error.SetError(this.dtpStart, "起始日期大于终止日期！");
                     return;
                 }
+                error.SetError(this.dtpStart, "");
                 // The selected tab decides which where builder, BLL and grid are used.
                 if (this.tbcFind.SelectedTab.Name == this.tbpMdc.Name)
                 {

@@ -475,7 +475,7 @@ namespace CalmeVik.GBMMS.Windows.Find
             this.cboSupplyFactory.FoucEnterContrl = null;
             this.cboSupplyFactory.FoucLeftContrl = null;
             this.cboSupplyFactory.FoucRightContrl = null;
-            this.cboSupplyFactory.FoucUpContrl = null;
+            this.cboSupplyFactory.FoucUpContrl = this.cboProductionFactory;
             this.cboSupplyFactory.ImeMode = System.Windows.Forms.ImeMode.Disable;
             this.cboSupplyFactory.Location = new System.Drawing.Point(372, 9);
             this.cboSupplyFactory.MdcType = ((char)(88));

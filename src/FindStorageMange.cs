@@ -918,9 +918,9 @@ namespace CalmeVik.GBMMS.Windows.Find
         {
             try
             {
-                // Compares full date-time values. The search is refused whenever start is later
-                // than end, even if the date filter is unchecked.
-                if (dtpStart.Value > dtpEnd.Value)
+                // Compares full date-time values. The search is refused when the date filter is
+                // checked and start is later than end.
+                if (chkInStorageDate.Checked && dtpStart.Value > dtpEnd.Value)
                 {
                     error.SetError(dtpStart, "起始日期大于终止日期！");
                     return;

@@ -92,6 +92,7 @@ namespace CalmeVik.GBMMS.Windows.Find.Tests
         {
             using (FindStorageMange form = new FindStorageMange(true, TestHelper.AllRights))
             {
+                form.Tick("chkInStorageDate");
                 form.Dates(new DateTime(2026, 3, 5), new DateTime(2026, 3, 1));
                 form.Handle("btnFind_Click");
                 Assert.Equal("起始日期大于终止日期！", form.Get<ErrorProvider>("error").GetError(form.Get<DateTimePicker>("dtpStart")));

@@ -7,7 +7,8 @@ using CalmeVik.GBMMS.Model;
 namespace CalmeVik.GBMMS.Ctrl
 {
     /// <summary>
-    /// 编码选择框：列出 NodeType、MdcType 类的编码，输入的文字筛出编码或名称以它开头的条目，方向键选取
+    /// 编码选择框：列出 NodeType、MdcType 类的编码，输入的文字筛出编码或名称以它开头的条目，方向键选取，
+    /// 越过首尾时转到 FoucUpContrl、FoucDownContrl
     /// </summary>
     public class ComboxChsCode : ComboBox
     {
@@ -76,6 +77,14 @@ namespace CalmeVik.GBMMS.Ctrl
                 picking = true;
                 SelectedIndex = index;
                 picking = false;
+            }
+            else
+            {
+                Control next = step < 0 ? FoucUpContrl : FoucDownContrl;
+                if (next != null)
+                {
+                    next.Focus();
+                }
             }
         }
     }
