@@ -559,33 +559,33 @@ namespace CalmeVik.GBMMS.Windows.Find
         private string GetSQLWhere()
         {
             string sql = " where ";
-            string where = "";
-            string where1 = "";
+            string code = "";
+            string sqlWhereAdd = "";
             if (chkInStorageDate.Checked)
             {
-                if (where1 == "")
+                if (sqlWhereAdd == "")
                 {
                     // Both bounds are cut to midnight of their day. For start day 1 and end day 5
                     // the range is day 1 00:00 to day 5 00:00. When both pickers show the same
                     // day, an equality test is used instead.
                     if (dtpStart.Value.Date == dtpEnd.Value.Date)
                     {
-                        where1 = string.Format("  InStorageDate=Cdate('{0}')", dtpStart.Value.Date);
+                        sqlWhereAdd = string.Format("  InStorageDate=Cdate('{0}')", dtpStart.Value.Date);
                     }
                     else
                     {
-                        where1 = string.Format(" InStorageDate >=Cdate('{0}') and InStorageDate <=Cdate('{1}')", dtpStart.Value.Date, dtpEnd.Value.Date);
+                        sqlWhereAdd = string.Format(" InStorageDate >=Cdate('{0}') and InStorageDate <=Cdate('{1}')", dtpStart.Value.Date, dtpEnd.Value.Date);
                     }
                 }
                 else
                 {
                     if (dtpStart.Value.Date == dtpEnd.Value.Date)
                     {
-                        where1 += string.Format(" and InStorageDate=Cdate('{0}')", dtpStart.Value.Date);
+                        sqlWhereAdd += string.Format(" and InStorageDate=Cdate('{0}')", dtpStart.Value.Date);
                     }
                     else
                     {
-                        where1 += string.Format(" and InStorageDate >=Cdate('{0}') and InStorageDate <=Cdate('{1}') ", dtpStart.Value.Date, dtpEnd.Value.Date);
+                        sqlWhereAdd += string.Format(" and InStorageDate >=Cdate('{0}') and InStorageDate <=Cdate('{1}') ", dtpStart.Value.Date, dtpEnd.Value.Date);
                     }
                 }
             }
@@ -594,109 +594,109 @@ namespace CalmeVik.GBMMS.Windows.Find
             // condition becomes ProductionFactoryCode=''.
             if (chkProductionFactory.Checked)
             {
-                where = "";
+                code = "";
                 if (cboProductionFactory.Tag != null)
                 {
-                    where = cboProductionFactory.Tag as string;
+                    code = cboProductionFactory.Tag as string;
                 }
-                if (where1 == "")
+                if (sqlWhereAdd == "")
                 {
-                    where1 = string.Format(" ProductionFactoryCode='{0}'", SqlText(where));
+                    sqlWhereAdd = string.Format(" ProductionFactoryCode='{0}'", SqlText(code));
                 }
                 else
                 {
-                    where1 += string.Format(" and ProductionFactoryCode='{0}'", SqlText(where));
+                    sqlWhereAdd += string.Format(" and ProductionFactoryCode='{0}'", SqlText(code));
                 }
             }
 
             if (chkSupplyFactory.Checked)
             {
-                where = "";
+                code = "";
                 if (cboSupplyFactory.Tag != null)
                 {
-                    where = cboSupplyFactory.Tag as string;
+                    code = cboSupplyFactory.Tag as string;
                 }
-                if (where1 == "")
+                if (sqlWhereAdd == "")
                 {
-                    where1 = string.Format(" SupplyFactoryCode='{0}'", SqlText(where));
+                    sqlWhereAdd = string.Format(" SupplyFactoryCode='{0}'", SqlText(code));
                 }
                 else
                 {
-                    where1 += string.Format(" and SupplyFactoryCode='{0}'", SqlText(where));
+                    sqlWhereAdd += string.Format(" and SupplyFactoryCode='{0}'", SqlText(code));
                 }
             }
 
             if (chkBarCode.Checked)
             {
-                if (where1 == "")
+                if (sqlWhereAdd == "")
                 {
-                    where1 = string.Format("  MdcBatch.BarCode='{0}'", SqlText(txtBarCode.Text));
+                    sqlWhereAdd = string.Format("  MdcBatch.BarCode='{0}'", SqlText(txtBarCode.Text));
                 }
                 else
                 {
-                    where1 += string.Format(" and  MdcBatch.BarCode='{0}'", SqlText(txtBarCode.Text));
+                    sqlWhereAdd += string.Format(" and  MdcBatch.BarCode='{0}'", SqlText(txtBarCode.Text));
                 }
             }
 
             if (chkName.Checked)
             {
-                if (where1 == "")
+                if (sqlWhereAdd == "")
                 {
-                    where1 = string.Format(" Name='{0}'", SqlText(txtName.Text));
+                    sqlWhereAdd = string.Format(" Name='{0}'", SqlText(txtName.Text));
                 }
                 else
                 {
-                    where1 += string.Format(" and Name='{0}'", SqlText(txtName.Text));
+                    sqlWhereAdd += string.Format(" and Name='{0}'", SqlText(txtName.Text));
                 }
             }
 
             if (chkBatchNumber.Checked)
             {
-                if (where1 == "")
+                if (sqlWhereAdd == "")
                 {
-                    where1 = string.Format(" BatchNumber='{0}'", SqlText(txtBatchNumber.Text));
+                    sqlWhereAdd = string.Format(" BatchNumber='{0}'", SqlText(txtBatchNumber.Text));
                 }
                 else
                 {
-                    where1 += string.Format(" and BatchNumber='{0}'", SqlText(txtBatchNumber.Text));
+                    sqlWhereAdd += string.Format(" and BatchNumber='{0}'", SqlText(txtBatchNumber.Text));
                 }
             }
 
             if (chkWork.Checked)
             {
-                if (where1 == "")
+                if (sqlWhereAdd == "")
                 {
-                    where1 = string.Format(" Worker='{0}'", SqlText(txtWork.Text));
+                    sqlWhereAdd = string.Format(" Worker='{0}'", SqlText(txtWork.Text));
                 }
                 else
                 {
-                    where1 += string.Format(" and Worker='{0}'", SqlText(txtWork.Text));
+                    sqlWhereAdd += string.Format(" and Worker='{0}'", SqlText(txtWork.Text));
                 }
             }
 
-            string where2 = "";
+            string sqlWhereScrap = "";
             // Three-state filter. Checked keeps only barcodes matching '%*' and Unchecked excludes
             // them. Indeterminate, the designer default, adds no condition.
             switch (chkScraps.CheckState)
             {
                 case CheckState.Checked:
-                    if (where1 == "")
+                    if (sqlWhereAdd == "")
                     {
-                        where2 += "  MdcBatch.BarCode  like '%*'";
+                        sqlWhereScrap += "  MdcBatch.BarCode  like '%*'";
                     }
                     else
                     {
-                        where2 += " and  MdcBatch.BarCode  like '%*'";
+                        sqlWhereScrap += " and  MdcBatch.BarCode  like '%*'";
                     }
                     break;
                 case CheckState.Unchecked:
-                    if (where1 == "")
+                    if (sqlWhereAdd == "")
                     {
-                        where2 += "  MdcBatch.BarCode not like '%*'";
+                        sqlWhereScrap += "  MdcBatch.BarCode not like '%*'";
                     }
                     else
                     {
-                        where2 += " and  MdcBatch.BarCode not like '%*'";
+                        sqlWhereScrap += " and  MdcBatch.BarCode not like '%*'";
                     }
                     break;
                 case CheckState.Indeterminate:
@@ -707,11 +707,11 @@ namespace CalmeVik.GBMMS.Windows.Find
 
             // A lone " where " would leave an empty clause, so an empty string is returned
             // instead.
-            if (where1 == "" && where2 == "")
+            if (sqlWhereAdd == "" && sqlWhereScrap == "")
             {
                 return "";
             }
-            sql = sql + where1 + where2;
+            sql = sql + sqlWhereAdd + sqlWhereScrap;
             return sql;
         }
 
@@ -722,126 +722,126 @@ namespace CalmeVik.GBMMS.Windows.Find
         private string GetChsSQLWhere()
         {
             string sql = " where ";
-            string where = "";
-            string where1 = "";
+            string code = "";
+            string sqlWhereAdd = "";
             if (chkInStorageDate.Checked)
             {
-                if (where1 == "")
+                if (sqlWhereAdd == "")
                 {
                     if (dtpStart.Value.Date == dtpEnd.Value.Date)
                     {
-                        where1 = string.Format(" InStorageDate=Cdate('{0}')", dtpStart.Value.Date);
+                        sqlWhereAdd = string.Format(" InStorageDate=Cdate('{0}')", dtpStart.Value.Date);
                     }
                     else
                     {
-                        where1 = string.Format(" InStorageDate >=Cdate('{0}') and InStorageDate <=Cdate('{1}')", dtpStart.Value.Date, dtpEnd.Value.Date);
+                        sqlWhereAdd = string.Format(" InStorageDate >=Cdate('{0}') and InStorageDate <=Cdate('{1}')", dtpStart.Value.Date, dtpEnd.Value.Date);
                     }
                 }
                 else
                 {
                     if (dtpStart.Value.Date == dtpEnd.Value.Date)
                     {
-                        where1 += string.Format(" and InStorageDate=Cdate('{0}')", dtpStart.Value.Date);
+                        sqlWhereAdd += string.Format(" and InStorageDate=Cdate('{0}')", dtpStart.Value.Date);
                     }
                     else
                     {
-                        where1 += string.Format(" and InStorageDate >=Cdate('{0}') and InStorageDate <=Cdate('{1}') ", dtpStart.Value.Date, dtpEnd.Value.Date);
+                        sqlWhereAdd += string.Format(" and InStorageDate >=Cdate('{0}') and InStorageDate <=Cdate('{1}') ", dtpStart.Value.Date, dtpEnd.Value.Date);
                     }
                 }
             }
 
             if (chkProductionArea.Checked)
             {
-                where = "";
+                code = "";
                 if (cboProductionArea.Tag != null)
                 {
-                    where = cboProductionArea.Tag as string;
+                    code = cboProductionArea.Tag as string;
                 }
-                if (where1 == "")
+                if (sqlWhereAdd == "")
                 {
-                    where1 = string.Format(" ProductionAreaCode='{0}'", SqlText(where));
+                    sqlWhereAdd = string.Format(" ProductionAreaCode='{0}'", SqlText(code));
                 }
                 else
                 {
-                    where1 += string.Format(" and ProductionAreaCode='{0}'", SqlText(where));
+                    sqlWhereAdd += string.Format(" and ProductionAreaCode='{0}'", SqlText(code));
                 }
             }
 
             if (chkChsSupplyFactory.Checked)
             {
-                where = "";
+                code = "";
                 if (cboChsSupplyFactory.Tag != null)
                 {
-                    where = cboChsSupplyFactory.Tag as string;
+                    code = cboChsSupplyFactory.Tag as string;
                 }
-                if (where1 == "")
+                if (sqlWhereAdd == "")
                 {
-                    where1 = string.Format(" SupplyFactoryCode='{0}'", SqlText(where));
+                    sqlWhereAdd = string.Format(" SupplyFactoryCode='{0}'", SqlText(code));
                 }
                 else
                 {
-                    where1 += string.Format(" and SupplyFactoryCode='{0}'", SqlText(where));
+                    sqlWhereAdd += string.Format(" and SupplyFactoryCode='{0}'", SqlText(code));
                 }
             }
 
             if (chkID.Checked)
             {
-                if (where1 == "")
+                if (sqlWhereAdd == "")
                 {
-                    where1 = string.Format("  MdcChsBatch.ID='{0}'", SqlText(txtID.Text));
+                    sqlWhereAdd = string.Format("  MdcChsBatch.ID='{0}'", SqlText(txtID.Text));
                 }
                 else
                 {
-                    where1 += string.Format(" and  MdcChsBatch.ID='{0}'", SqlText(txtID.Text));
+                    sqlWhereAdd += string.Format(" and  MdcChsBatch.ID='{0}'", SqlText(txtID.Text));
                 }
             }
 
             if (chkChsName.Checked)
             {
-                if (where1 == "")
+                if (sqlWhereAdd == "")
                 {
-                    where1 = string.Format(" Name='{0}'", SqlText(txtChsName.Text));
+                    sqlWhereAdd = string.Format(" Name='{0}'", SqlText(txtChsName.Text));
                 }
                 else
                 {
-                    where1 += string.Format(" and Name='{0}'", SqlText(txtChsName.Text));
+                    sqlWhereAdd += string.Format(" and Name='{0}'", SqlText(txtChsName.Text));
                 }
             }
 
             if (chkChsWork.Checked)
             {
-                if (where1 == "")
+                if (sqlWhereAdd == "")
                 {
-                    where1 = string.Format(" Worker='{0}'", SqlText(txtChsWork.Text));
+                    sqlWhereAdd = string.Format(" Worker='{0}'", SqlText(txtChsWork.Text));
                 }
                 else
                 {
-                    where1 += string.Format(" and Worker='{0}'", SqlText(txtChsWork.Text));
+                    sqlWhereAdd += string.Format(" and Worker='{0}'", SqlText(txtChsWork.Text));
                 }
             }
 
-            string where2 = "";
+            string sqlWhereChsScrap = "";
             // Same three-state rule as the drug tab. Indeterminate adds nothing.
             switch (chkChsScraps.CheckState)
             {
                 case CheckState.Checked:
-                    if (where1 == "")
+                    if (sqlWhereAdd == "")
                     {
-                        where2 = "  MdcChsBatch.ID  like '%*'";
+                        sqlWhereChsScrap = "  MdcChsBatch.ID  like '%*'";
                     }
                     else
                     {
-                        where2 = " and  MdcChsBatch.ID  like '%*'";
+                        sqlWhereChsScrap = " and  MdcChsBatch.ID  like '%*'";
                     }
                     break;
                 case CheckState.Unchecked:
-                    if (where1 == "")
+                    if (sqlWhereAdd == "")
                     {
-                        where2 = "  MdcChsBatch.ID not like '%*'";
+                        sqlWhereChsScrap = "  MdcChsBatch.ID not like '%*'";
                     }
                     else
                     {
-                        where2 = " and  MdcChsBatch.ID not like '%*'";
+                        sqlWhereChsScrap = " and  MdcChsBatch.ID not like '%*'";
                     }
                     break;
                 case CheckState.Indeterminate:
@@ -850,11 +850,11 @@ namespace CalmeVik.GBMMS.Windows.Find
                     break;
             }
 
-            if (where1 == "" && where2 == "")
+            if (sqlWhereAdd == "" && sqlWhereChsScrap == "")
             {
                 return "";
             }
-            sql = sql + where1 + where2;
+            sql = sql + sqlWhereAdd + sqlWhereChsScrap;
             return sql;
         }
 
